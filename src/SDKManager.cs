@@ -1135,3 +1135,31 @@ public enum ADType
     NATIVE_2,
     NATIVE_MUL
 }
+
+public enum SDKType
+{
+    Default,
+    AD
+}
+
+[System.Serializable]
+public class AD_Data
+{
+    public AD_Item[] m_Data;
+}
+
+[System.Serializable]
+public class AD_Item
+{
+    public string[] ADID;
+    public string OPENID;
+}
+
+/// <summary>
+/// AdShowRequest_Unity的广告类型
+/// </summary>
+public enum ShowAdvertisingCode
+{
+    _CHAPING = 2,//插屏
+    _SHIPIN = 3//视频
+}

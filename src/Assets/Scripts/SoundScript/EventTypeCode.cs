@@ -20,3 +20,19 @@ public class EventTypeCode
     public static readonly string _eventCodeIndex108 = "108";
     public static readonly string _eventCodeIndex109 = "109";
 }
+
+public enum EventTypeCodeRewardADSCode
+{
+    NONE,
+    _eventRewardCodeIndex,
+    _eventRewardCodeIndex2,
+    _eventRewardCodeIndex3,
+    _eventRewardCodeIndex4,
+    _eventRewardCodeIndex5,
+    _eventRewardCodeIndex6,
+    _eventRewardCodeIndex7,
+    _eventRewardCodeIndex8,
+    _eventRewardCodeIndex9,
+    _eventRewardCodeIndex10,
+    _eventRewardCodeIndex11
+}
