@@ -118,6 +118,7 @@ public static class Game
             case "empty": gm.selectBallByEmpty(); break;
             case "return": gm.returnBtn(); break;
             case "wait":
+                // The last of its frames is the one that runs after every press.
                 for (int i = (int)Math.Round(float.Parse(arg) / Step); i > 1; i--)
                     Engine.Frame(Step);
                 break;

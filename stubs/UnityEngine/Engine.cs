@@ -62,12 +62,13 @@ namespace UnityEngine
                     Call(b, "Update");
             foreach (var t in timers.Where(t => t.due <= time).ToList())
             {
-                if (t.routine != null || !t.owner)
-                    timers.Remove(t);
                 if (!t.owner)
-                    continue;
-                if (t.routine != null)
+                    timers.Remove(t);
+                else if (t.routine != null)
+                {
+                    timers.Remove(t);
                     Resume(t.owner, t.routine);
+                }
                 else
                 {
                     t.due += t.rate;
