@@ -453,7 +453,7 @@ public class SDKManager : MonoBehaviour
     public static SDKManager GetInstance()
     {
         if (instance == null)
-            instance = new SDKManager();
+            instance = FindObjectOfType<SDKManager>();
         return instance;
     }
 
@@ -745,6 +745,8 @@ public class SDKManager : MonoBehaviour
 
     public bool isRewardHide(int param)
     {
+        if (Hide)
+            return false;
         using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
             bool retu = jc.GetStatic<AndroidJavaObject>("currentActivity").Call<bool>("isRewardHide", param);
@@ -997,7 +999,7 @@ public class SDKManager : MonoBehaviour
     {
         if (cps)
             Application.Quit();
-        if (m_SDKType == SDKType.Default)
+        else if (m_SDKType == SDKType.Default)
             Application.Quit();
         else
             Quit_Unity();

@@ -152,7 +152,8 @@ public class AdTests
     public void CallsOfOtherScriptsPassToTheActivity()
     {
         Play.Begin("oppo");
-        var sdk = Game.Sdk;
+        var sdk = SDKManager.GetInstance();
+        Assert.Same(Game.Sdk, sdk);
         var activity = UnityPlayerActivity.current;
 
         Assert.Equal("oppo", sdk.GetChanel());
@@ -223,6 +224,7 @@ public class CpsChannelTests
         Play.Begin("乐哈哈");
 
         Assert.Equal(1, Play.Quits(() => Game.Press("esc")));
+        Assert.DoesNotContain("UQuitGame(activity)", Play.Calls);
     }
 }
 
@@ -239,5 +241,6 @@ public class DesktopTests
 
         Assert.Equal("", Game.Sdk.GetChanel());
         Assert.False(Game.Sdk.InterstitialAdHide(2));
+        Assert.False(Game.Sdk.isRewardHide(10));
     }
 }

@@ -68,7 +68,7 @@ public class BallScreenTests
     }
 
     [Fact]
-    public void BuyingWithTooFewCoinsOpensTheHintAndChangesNothing()
+    public void BuyingWithTooFewCoinsOrNoLockedBallOpensTheHintAndChangesNothing()
     {
         var gm = Play.Begin("oppo", ("playerCoins", 199));
 
@@ -78,6 +78,12 @@ public class BallScreenTests
         Assert.Equal("199", gm.coinsText.text);
         Assert.Equal(199, PlayerPrefs.GetInt("playerCoins", 0));
         Assert.Empty(Play.Unlocked(gm));
+
+        gm = Play.Begin("oppo", Enumerable.Range(1, 26).Select(i => ("_ball" + i, 1)).Append(("playerCoins", 200)).ToArray());
+        Game.Press("buy");
+
+        Assert.True(gm.showHint.activeSelf);
+        Assert.Equal(200, PlayerPrefs.GetInt("playerCoins", 0));
     }
 
     [Fact]

@@ -13,6 +13,12 @@ namespace UnityEngine
 
         public static implicit operator bool(Object o) => (object)o != null && !o.destroyed;
 
+        // As in Unity, a destroyed object equals null.
+        public static bool operator ==(Object a, Object b) => a || b ? ReferenceEquals(a, b) : true;
+        public static bool operator !=(Object a, Object b) => !(a == b);
+        public override bool Equals(object o) => base.Equals(o);
+        public override int GetHashCode() => base.GetHashCode();
+
         public static T FindObjectOfType<T>() where T : Object
         {
             return Engine.objects.SelectMany(go => go.components).OfType<T>().FirstOrDefault(c => c);

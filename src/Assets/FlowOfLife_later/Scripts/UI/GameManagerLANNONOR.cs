@@ -624,7 +624,7 @@ public class GameManagerLANNONOR : MonoBehaviour
     /// </summary>
     public void coinsBuy()
     {
-        if (FindObjectOfType<SDKManager>().playerCoins >= 200)
+        if (FindObjectOfType<SDKManager>().playerCoins >= 200 && System.Array.Exists(toggleGroup, t => !t.interactable))
         {
 
             FindObjectOfType<SDKManager>().playerCoins -= 200;
