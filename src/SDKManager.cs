@@ -691,8 +691,7 @@ public class SDKManager : MonoBehaviour
             return "";
         using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            string retu = jc.GetStatic<AndroidJavaObject>("currentActivity").Call<string>("UChannel");
-            return retu;
+            return jc.GetStatic<AndroidJavaObject>("currentActivity").Call<string>("UChannel");
         }
     }
 
@@ -702,8 +701,7 @@ public class SDKManager : MonoBehaviour
             return false;
         using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            bool retu = jc.GetStatic<AndroidJavaObject>("currentActivity").Call<bool>("isInterstitialAdHide", param);
-            return retu;
+            return jc.GetStatic<AndroidJavaObject>("currentActivity").Call<bool>("isInterstitialAdHide", param);
         }
     }
 
@@ -716,8 +714,7 @@ public class SDKManager : MonoBehaviour
             AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
             if (jo == null)
                 return false;
-            bool retu = jo.Call<bool>("isInterstitialAdHide2", adId, param);
-            return retu;
+            return jo.Call<bool>("isInterstitialAdHide2", adId, param);
         }
     }
 
@@ -727,8 +724,7 @@ public class SDKManager : MonoBehaviour
             return false;
         using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            bool retu = jc.GetStatic<AndroidJavaObject>("currentActivity").Call<bool>("isNativeInterstitialAdHide", param);
-            return retu;
+            return jc.GetStatic<AndroidJavaObject>("currentActivity").Call<bool>("isNativeInterstitialAdHide", param);
         }
     }
 
@@ -738,8 +734,7 @@ public class SDKManager : MonoBehaviour
             return false;
         using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            bool retu = jc.GetStatic<AndroidJavaObject>("currentActivity").Call<bool>("isNativeInterstitialAdHide2", adId, param);
-            return retu;
+            return jc.GetStatic<AndroidJavaObject>("currentActivity").Call<bool>("isNativeInterstitialAdHide2", adId, param);
         }
     }
 
@@ -749,8 +744,7 @@ public class SDKManager : MonoBehaviour
             return false;
         using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            bool retu = jc.GetStatic<AndroidJavaObject>("currentActivity").Call<bool>("isRewardHide", param);
-            return retu;
+            return jc.GetStatic<AndroidJavaObject>("currentActivity").Call<bool>("isRewardHide", param);
         }
     }
     public void UPopularize()
@@ -1022,7 +1016,7 @@ public class SDKManager : MonoBehaviour
         print("onAdClick===" + obj);
         if (obj == null)
             return;
-        switch ((obj as string))
+        switch (obj as string)
         {
             case "1":
                 break;

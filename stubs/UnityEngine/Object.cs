@@ -47,7 +47,6 @@ namespace UnityEngine
         internal bool keep;
 
         public Transform transform { get; }
-        public GameObject gameObject => this;
         public bool activeSelf { get; private set; } = true;
 
         public GameObject(string name)

@@ -660,7 +660,7 @@ public class GameManagerLANNONOR : MonoBehaviour
     {
         useFree = true;
         selectBall(randomBallIndex);
-        useFreePanel.gameObject.SetActive(false);
+        useFreePanel.SetActive(false);
     }
 
     public void returnBtn()
