@@ -672,10 +672,10 @@ public class SDKManager : MonoBehaviour
         AdShowRequest_Unity(1, 0, "");
     }
 
-    public void ShowAdvertising(ShowAdvertisingCode showAdvertising, string AdvertisingID, string str = "", EventTypeCodeRewardADSCode eventTypeCodeRewardADSCod = EventTypeCodeRewardADSCode.NONE)
+    public void ShowAdvertising(ShowAdvertisingCode showAdvertising, string AdvertisingID, string str = "", EventTypeCodeRewardADSCode eventTypeCodeRewardADSCode = EventTypeCodeRewardADSCode.NONE)
     {
         if (AdvertisingID == "10")
-            rewardADS = eventTypeCodeRewardADSCod;
+            rewardADS = eventTypeCodeRewardADSCode;
         else
             rewardADS = EventTypeCodeRewardADSCode.NONE;
 

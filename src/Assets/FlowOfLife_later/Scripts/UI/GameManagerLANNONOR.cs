@@ -641,14 +641,14 @@ public class GameManagerLANNONOR : MonoBehaviour
     public void videoClickCallBack()
     {
 
-        int roundRecord = Random.Range(1, lockCount);
+        int randomLockedBall = Random.Range(1, lockCount);
         int index = 0;
         for (int i = 1; i < toggleGroup.Length; i++)
         {
             if (!toggleGroup[i].interactable)
             {
                 index++;
-                if (index == roundRecord)
+                if (index == randomLockedBall)
                 {
                     unLock(i);
                     return;
